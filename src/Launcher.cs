@@ -187,7 +187,7 @@ class Launcher : Form
             // This strips "Payload/" and the trailing '/', e.g. "Payload/X.app/" gives "X.app".
             string appName = appPath.Substring(8).TrimEnd('/');
             string destFull = Path.GetFullPath(destDir);
-            if (!destFull.EndsWith("\\")) destFull += "\\";
+            if (!destFull.EndsWith(Path.DirectorySeparatorChar.ToString())) destFull += Path.DirectorySeparatorChar;
             string final = Path.GetFullPath(Path.Combine(destDir, appName));
             // The resolved folder must lie strictly inside destDir. A name that resolves to
             // destDir itself or to somewhere outside it is refused before anything is deleted.
@@ -197,9 +197,9 @@ class Launcher : Form
             // new ones.
             if (Directory.Exists(final)) Directory.Delete(final, true);
             Directory.CreateDirectory(final);
-            // The trailing backslash makes the prefix test match only paths inside the folder, not
+            // The trailing separator makes the prefix test match only paths inside the folder, not
             // a sibling such as "X.app2".
-            string rootFull = final.EndsWith("\\") ? final : final + "\\";
+            string rootFull = final.EndsWith(Path.DirectorySeparatorChar.ToString()) ? final : final + Path.DirectorySeparatorChar;
             int total = 0, done = 0;
             foreach (ZipArchiveEntry e in z.Entries) if (e.FullName.StartsWith(appPath, StringComparison.OrdinalIgnoreCase)) total++;
             foreach (ZipArchiveEntry e in z.Entries)
@@ -209,7 +209,7 @@ class Launcher : Form
                 // Directory entries end in '/' and are skipped. Their folders are created when a
                 // file inside them is written.
                 if (string.IsNullOrEmpty(rel) || rel.EndsWith("/")) continue;
-                string outp = Path.GetFullPath(Path.Combine(final, rel.Replace('/', '\\')));
+                string outp = Path.GetFullPath(Path.Combine(final, rel.Replace('/', Path.DirectorySeparatorChar)));
                 if (!outp.StartsWith(rootFull, StringComparison.OrdinalIgnoreCase)) continue;   // entrada malformada foge do destino
                 Directory.CreateDirectory(Path.GetDirectoryName(outp));
                 e.ExtractToFile(outp, true);
@@ -275,6 +275,7 @@ class Launcher : Form
                 catch (Exception x) { err = x.ToString(); }
                 finally { f.BeginInvoke((Action)(() => f.Close())); }
             }) { IsBackground = true };
+            var handle = f.Handle;   // o BeginInvoke do thread precisa do handle já criado
             th.Start();
             f.ShowDialog(this);
         }
@@ -1020,11 +1021,11 @@ class Launcher : Form
                 // Name.
                 foreach (ZipArchiveEntry e in z.Entries) if (e.FullName.StartsWith(appPath, StringComparison.Ordinal) && e.Name != "") total++;
                 int done = 0;
-                string rootFull = final.EndsWith("\\") ? final : final + "\\";
+                string rootFull = final.EndsWith(Path.DirectorySeparatorChar.ToString()) ? final : final + Path.DirectorySeparatorChar;
                 foreach (ZipArchiveEntry e in z.Entries)
                 {
                     if (!e.FullName.StartsWith(appPath, StringComparison.Ordinal) || e.Name == "") continue;
-                    string outp = Path.GetFullPath(Path.Combine(final, e.FullName.Substring(appPath.Length).Replace('/', '\\')));
+                    string outp = Path.GetFullPath(Path.Combine(final, e.FullName.Substring(appPath.Length).Replace('/', Path.DirectorySeparatorChar)));
                     if (!outp.StartsWith(rootFull, StringComparison.OrdinalIgnoreCase)) continue;   // entrada malformada foge do destino
                     Directory.CreateDirectory(Path.GetDirectoryName(outp));
                     e.ExtractToFile(outp, true);

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class JobsTests
+{
+    internal static Control Find(Control c, string text)
+    {
+        return c.Text == text ? c : c.Controls.Cast<Control>().Select(x => Find(x, text)).FirstOrDefault(x => x != null);
+    }
+    internal static void Raise(Control c, string on, EventArgs e)
+    {
+        typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+    }
+
+    [Fact]
+    public void ProfileNoteIsTranslated()
+    {
+        var note = Find(Ui.Open(), "The name replaces \"Player\" in the menu (up to 16 characters).\nEach profile has its own save.");
+        Assert.NotNull(note);
+    }
+
+    [Fact]
+    public void ProfileNamesAreCleanedAndTheDefaultLabelIsTheSaveRoot()
+    {
+        Assert.Equal("a_b", Ui.Call(null, "Clean", " a:b "));
+        Assert.Equal("x_y_____", Ui.Call(null, "Clean", "x;y*?\"<>"));
+        var f = Ui.Open("profile=Ana");
+        var cb = Ui.Get<ComboBox>(f, "cbProf");
+        Assert.Equal("Ana", Ui.Call(f, "CurProfile"));
+        cb.Text = "(default)";
+        Assert.Equal("", Ui.Call(f, "CurProfile"));
+        cb.Text = " Bo|b ";
+        Assert.Equal("Bo_b", Ui.Call(f, "CurProfile"));
+    }
+
+    [Fact]
+    public void OpenSaveFolderCreatesItAndOpensIt()
+    {
+        string stubs = Path.GetFullPath(Path.Combine(Ui.Dir, "../../../../stubs"));
+        Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        var f = Ui.Open("profile=Ana");
+        Raise(Find(f, "Open save folder"), "OnClick", EventArgs.Empty);
+        Assert.True(Directory.Exists(Path.Combine(Ui.Dir, "save", "Ana")));
+    }
+
+    [Fact]
+    public void BackupCopiesTheProfileSave()
+    {
+        var f = Ui.Open();
+        string save = Path.Combine(Ui.Dir, "save"), baks = Path.Combine(Ui.Dir, "save_backups");
+        Directory.CreateDirectory(Path.Combine(save, "Ana", "sub"));
+        File.WriteAllText(Path.Combine(save, "root.sav"), "r");
+        File.WriteAllText(Path.Combine(save, "Ana", "a.sav"), "a");
+        File.WriteAllText(Path.Combine(save, "Ana", "a.tmp"), "t");
+        File.WriteAllText(Path.Combine(save, "Ana", "sub", "b.sav"), "b");
+        var cb = Ui.Get<ComboBox>(f, "cbProf");
+        var st = Ui.Get<Label>(f, "lbSt");
+
+        cb.Text = "Ana";
+        Ui.Call(f, "Backup");
+        string bak = Directory.GetDirectories(baks, "Ana_*").Single();
+        Assert.Equal("Backup created: " + Path.GetFileName(bak), st.Text);
+        Assert.Equal(new[] { "a.sav", Path.Combine("sub", "b.sav") },
+            Directory.GetFiles(bak, "*", SearchOption.AllDirectories).Select(p => p.Substring(bak.Length + 1)).OrderBy(p => p));
+
+        cb.Text = "(default)";
+        Ui.Call(f, "Backup");
+        bak = Directory.GetDirectories(baks, "padrao_*").Single();
+        Assert.Equal(new[] { "root.sav" }, Directory.GetFileSystemEntries(bak).Select(Path.GetFileName));
+
+        cb.Text = "Empty";
+        Ui.Call(f, "Backup");
+        Assert.Equal("Nothing to back up: the profile has no files yet.", st.Text);
+        Assert.Equal(2, Directory.GetDirectories(baks).Length);
+    }
+}
