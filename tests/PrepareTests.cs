@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 public class PrepareTests
@@ -29,8 +30,7 @@ public class PrepareTests
     {
         Ui.Ini();
         byte[] bin = package == "armv7s only" ? Game.MachO(12, 11, 3) : package == "no load commands" ? Game.MachO(12, 9, 0)
-            : package == "cut short" ? new byte[4100] : null;
-        if (package == "cut short") System.Array.Copy(Game.Armv7, bin, bin.Length);
+            : package == "cut short" ? Game.Armv7.Take(4100).ToArray() : null;
         string output;
         var args = package == null ? new[] { "--data", Game.Temp() } : new[] { "--game", Game.Ipa(bin), "--data", Game.Temp() };
         Assert.Equal(code, Game.Prepare(out output, args));
