@@ -1,25 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 public class JobsTests
 {
-    internal static Control Find(Control c, string text)
-    {
-        return c.Text == text ? c : c.Controls.Cast<Control>().Select(x => Find(x, text)).FirstOrDefault(x => x != null);
-    }
-    internal static void Raise(Control c, string on, EventArgs e)
-    {
-        typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-    }
-
     [Fact]
     public void ProfileNoteIsTranslated()
     {
-        var note = Find(Ui.Open(), "The name replaces \"Player\" in the menu (up to 16 characters).\nEach profile has its own save.");
+        var note = Ui.Find(Ui.Open(), "The name replaces \"Player\" in the menu (up to 16 characters).\nEach profile has its own save.");
         Assert.NotNull(note);
     }
 
@@ -43,7 +33,7 @@ public class JobsTests
         string stubs = Path.GetFullPath(Path.Combine(Ui.Dir, "../../../../stubs"));
         Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         var f = Ui.Open("profile=Ana");
-        Raise(Find(f, "Open save folder"), "OnClick", EventArgs.Empty);
+        Ui.Raise(Ui.Find(f, "Open save folder"), "OnClick", EventArgs.Empty);
         Assert.True(Directory.Exists(Path.Combine(Ui.Dir, "save", "Ana")));
     }
 

@@ -45,7 +45,7 @@ public class SettingsTests
             new[] { Keys.Q, Keys.D7, Keys.F12, Keys.ControlKey, Keys.Space, Keys.Insert }.Select(k => Ui.Call(null, "KeyName", k)));
         var f = Ui.Open();
         var tx = Ui.Get<TextBox[,]>(f, "txKey")[0, 1];
-        Action<string, EventArgs, string, string> check = (on, e, tag, text) => { JobsTests.Raise(tx, on, e); Assert.Equal(tag, tx.Tag); Assert.Equal(text, tx.Text); };
+        Action<string, EventArgs, string, string> check = (on, e, tag, text) => { Ui.Raise(tx, on, e); Assert.Equal(tag, tx.Tag); Assert.Equal(text, tx.Text); };
         check("OnKeyDown", new KeyEventArgs(Keys.Left), "LEFT", "LEFT");
         check("OnKeyDown", new KeyEventArgs(Keys.Insert), "LEFT", "LEFT");
         check("OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0), "MOUSE2", "MOUSE2");
@@ -54,7 +54,7 @@ public class SettingsTests
         check("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120), "WHEELDOWN", "Scroll ▼");
         check("OnKeyDown", new KeyEventArgs(Keys.Delete), "NONE", "-");
         Ui.Get<ComboBox[]>(f, "cbBtn")[0].SelectedItem = "LB";
-        JobsTests.Raise(JobsTests.Find(f, "Default"), "OnClick", EventArgs.Empty);
+        Ui.Raise(Ui.Find(f, "Default"), "OnClick", EventArgs.Empty);
         Assert.Equal("NONE", tx.Tag);
         Assert.Equal("DPAD_LEFT", Ui.Get<ComboBox[]>(f, "cbBtn")[0].SelectedItem);
     }
@@ -88,7 +88,7 @@ public class SettingsTests
         Ui.Get<CheckBox>(f, "ckFull").Checked = true;
         Ui.Get<CheckBox>(f, "ckTouch").Checked = true;
         Ui.Get<NumericUpDown[]>(f, "nudS")[2].Value = 150;
-        JobsTests.Raise(Ui.Get<TextBox[,]>(f, "txKey")[6, 0], "OnKeyDown", new KeyEventArgs(Keys.F3));
+        Ui.Raise(Ui.Get<TextBox[,]>(f, "txKey")[6, 0], "OnKeyDown", new KeyEventArgs(Keys.F3));
         Ui.Get<ComboBox[]>(f, "cbBtn")[3].SelectedItem = "LT";
         Ui.Call(f, "SaveCfg");
 

@@ -27,5 +27,15 @@ static class Ui
         return (Form)Activator.CreateInstance(Launcher, true);
     }
     public static T Get<T>(object f, string field) { return (T)Launcher.GetField(field, Any).GetValue(f); }
+    // The control with this text, anywhere inside c.
+    public static Control Find(Control c, string text)
+    {
+        return c.Text == text ? c : c.Controls.Cast<Control>().Select(x => Find(x, text)).FirstOrDefault(x => x != null);
+    }
+    // Raises an event as a user's input would, through the control's protected On<Event>.
+    public static void Raise(Control c, string on, EventArgs e)
+    {
+        typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+    }
     public static object Call(object f, string method, params object[] args) { return Launcher.GetMethod(method, Any).Invoke(f, args); }
 }
