@@ -103,7 +103,7 @@ static class Builder
                 return s;
             }
         }
-        else if (magic != 0xFEEDFACF) throw Damaged();   // Mach-O de 64 bits: não tem armv7
+        else if (magic != 0xFEEDFACF) throw Damaged();   // nem Mach-O de 64 bits (esse não tem armv7): não é Mach-O
         throw new BuildError(3, T("Esse arquivo não contém a versão armv7 do jogo."));
     }
     static uint U32(byte[] b, long o, bool big)
