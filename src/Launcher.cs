@@ -937,7 +937,7 @@ class Launcher : Form
     {
         string prof = CurProfile();
         string src = SaveDir(prof);
-        string[] existing = Directory.Exists(src) ? Directory.GetFiles(src, "*", SearchOption.AllDirectories) : new string[0];
+        string[] existing = Directory.Exists(src) ? Directory.GetFiles(src, "*", prof == "" ? SearchOption.TopDirectoryOnly : SearchOption.AllDirectories) : new string[0];
         // This stops before an empty backup folder is created.
         if (existing.Length == 0) { lbSt.Text = T("Nada para salvar: o perfil ainda não tem arquivos."); return; }
         // The name is the profile ("padrao" for the default) plus a time stamp to the second, so
@@ -1010,6 +1010,12 @@ class Launcher : Form
                 string appName = appPath.Substring(8, appPath.Length - 9);
                 string gameDir = Path.Combine(dir, "game");
                 string final = Path.GetFullPath(Path.Combine(gameDir, appName));
+                // Como no ExtractIpa, um nome que sai de game\ é recusado antes de apagar algo.
+                if (!final.StartsWith(Path.GetFullPath(gameDir) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                {
+                    MessageBox.Show(T("Este arquivo não parece um IPA válido (não há Payload/*.app com Info.plist)."), "Ridge Racer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 if (Directory.Exists(final))
                 {
                     if (MessageBox.Show(T("Já existe um jogo extraído em:\n") + final + T("\n\nSubstituir? (os saves em save\\ não são afetados)"),

@@ -14,6 +14,33 @@ public class JobsTests
     }
 
     [Fact]
+    public void ImportIpaExtractsTheAppUnderGameAndAsksBeforeReplacingIt()
+    {
+        string ipa = Game.Ipa(Game.Armv7), final = Path.Combine(Ui.Dir, "game", "RidgeRacerWithStickers.app");
+        if (Directory.Exists(final)) Directory.Delete(final, true);
+        var f = Ui.Open();
+        Action import = () => Ui.Raise(Ui.Find(f, "Import IPA..."), "OnClick", EventArgs.Empty);
+        Assert.Equal(new[] { "Game extracted to:\n" + final }, Ui.Answer(import, ipa, DialogResult.OK));
+        Assert.Equal(Game.Armv7, File.ReadAllBytes(Path.Combine(final, "RidgeRacerWithStickers")));
+        Assert.Equal(final, Ui.Get<Label>(f, "lbApp").Text);
+        Assert.Contains("app=" + final, File.ReadAllLines(Path.Combine(Ui.Dir, "launcher.ini")));
+
+        File.WriteAllText(Path.Combine(final, "mine"), "");
+        Assert.Equal(new[] { "A game has already been extracted at:\n" + final + "\n\nReplace it? (saves in save\\ are not affected)" },
+            Ui.Answer(import, ipa, DialogResult.No));
+        Assert.True(File.Exists(Path.Combine(final, "mine")));
+    }
+
+    [Fact]
+    public void FolderPicksTheGameFolder()
+    {
+        string app = Game.App();
+        var f = Ui.Open();
+        Ui.Answer(() => Ui.Raise(Ui.Find(f, "Folder..."), "OnClick", EventArgs.Empty), app);
+        Assert.Equal(app, Ui.Get<Label>(f, "lbApp").Text);
+    }
+
+    [Fact]
     public void ProfileNamesAreCleanedAndTheDefaultLabelIsTheSaveRoot()
     {
         Assert.Equal("a_b", Ui.Call(null, "Clean", " a:b "));
@@ -66,5 +93,20 @@ public class JobsTests
         Ui.Call(f, "Backup");
         Assert.Equal("Nothing to back up: the profile has no files yet.", st.Text);
         Assert.Equal(2, Directory.GetDirectories(baks).Length);
+    }
+
+    [Fact]
+    public void RestoreReplacesTheProfileSaveWithTheBackup()
+    {
+        var f = Ui.Open("profile=Ana");
+        string save = Path.Combine(Ui.Dir, "save", "Ana"), bak = Path.Combine(Ui.Dir, "save_backups", "Ana_1");
+        Directory.CreateDirectory(save);
+        Directory.CreateDirectory(bak);
+        File.WriteAllText(Path.Combine(save, "old.sav"), "o");
+        File.WriteAllText(Path.Combine(bak, "a.sav"), "a");
+        Assert.Equal(new[] { "Replace the save of profile 'Ana' with this backup?" },
+            Ui.Answer(() => Ui.Raise(Ui.Find(f, "Restore backup..."), "OnClick", EventArgs.Empty), bak, DialogResult.Yes));
+        Assert.Equal(new[] { "a.sav" }, Directory.GetFiles(save).Select(Path.GetFileName));
+        Assert.Equal("Restored from: Ana_1", Ui.Get<Label>(f, "lbSt").Text);
     }
 }

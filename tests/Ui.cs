@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -38,4 +39,30 @@ static class Ui
         typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
     }
     public static object Call(object f, string method, params object[] args) { return Launcher.GetMethod(method, Any).Invoke(f, args); }
+    // Answers the dialogs that call opens, one a tick: a string is the file or folder picked in a
+    // file or folder dialog, a DialogResult closes a message box. Gives back the message boxes' texts.
+    public static List<string> Answer(Action call, params object[] answers)
+    {
+        var texts = new List<string>();
+        var left = new Queue<object>(answers);
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            var d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.DialogResult == DialogResult.None);
+            if (d == null || left.Count == 0) return;
+            if (left.Peek() is DialogResult)
+            {
+                texts.Add((string)d.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d));
+                d.DialogResult = (DialogResult)left.Dequeue();
+                return;
+            }
+            var folder = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d) as FolderBrowserDialog;
+            if (folder != null) folder.SelectedPath = (string)left.Dequeue();
+            else d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = (string)left.Dequeue();
+            d.Controls.OfType<Button>().First(b => b.Text == (folder != null ? "OK" : "Open")).PerformClick();
+        };
+        t.Start();
+        try { call(); } finally { t.Dispose(); }
+        return texts;
+    }
 }
