@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
 
 class Launcher : Form
 {
