@@ -322,9 +322,9 @@ class Launcher : Form
         }
     }
 
-    readonly CheckBox[] ckEl = new CheckBox[7];
-    readonly NumericUpDown[] nudX = new NumericUpDown[7], nudY = new NumericUpDown[7], nudS = new NumericUpDown[7];
-    readonly NumericUpDown[] nudCam = new NumericUpDown[8];
+    readonly CheckBox[] ckEl = new CheckBox[HudId.Length];
+    readonly NumericUpDown[] nudX = new NumericUpDown[HudId.Length], nudY = new NumericUpDown[HudId.Length], nudS = new NumericUpDown[HudId.Length];
+    readonly NumericUpDown[] nudCam = new NumericUpDown[CamKey.Length];
     Launcher()
     {
         dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
