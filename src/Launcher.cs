@@ -67,7 +67,7 @@ class Launcher : Form
     ComboBox cbProf, cbDist, cbRes, cbAspect, cbScale, cbFilter, cbFps, cbLang, cbGLang;
     bool hudFilling;
     NumericUpDown nudW, nudH;
-    TrackBar tb, tbDead;
+    TrackBar tbPct, tbDead;
     Label lbPct, lbDead, lbInfo, lbSt, lbApp;
     CheckBox ckShowName, ckFull, ckAudio, ckPad, ckAberr, ckTouch, ckVsync, ckProf;
     CheckBox ckNoAds, ckNoWait, ckNoHints;
@@ -607,11 +607,11 @@ class Launcher : Form
         nudH = new NumericUpDown { Location = new Point(240, 56), Width = 70, Minimum = 240, Maximum = 16384, Value = Math.Max(240, Math.Min(16384, GetInt("winh", 720))) };
         gbRes.Controls.Add(nudW); gbRes.Controls.Add(L("x", 225, 60)); gbRes.Controls.Add(nudH);
         gbRes.Controls.Add(L(T("Tamanho da janela:"), 12, 96));
-        tb = new TrackBar { Location = new Point(146, 88), Width = 130, Minimum = 30, Maximum = 100, TickFrequency = 10, Value = Math.Max(30, Math.Min(100, GetInt("winpct", 70))) };
+        tbPct = new TrackBar { Location = new Point(146, 88), Width = 130, Minimum = 30, Maximum = 100, TickFrequency = 10, Value = Math.Max(30, Math.Min(100, GetInt("winpct", 70))) };
         lbPct = new Label { Location = new Point(282, 96), AutoSize = true };
-        tb.ValueChanged += (s, e) => lbPct.Text = tb.Value + T("% da tela");
-        lbPct.Text = tb.Value + T("% da tela");
-        gbRes.Controls.Add(tb); gbRes.Controls.Add(lbPct);
+        tbPct.ValueChanged += (s, e) => lbPct.Text = tbPct.Value + T("% da tela");
+        lbPct.Text = tbPct.Value + T("% da tela");
+        gbRes.Controls.Add(tbPct); gbRes.Controls.Add(lbPct);
 
         // ---- Renderização ----
         var gbAsp = new GroupBox { Text = T("Renderização"), Bounds = new Rectangle(8, 150, 396, 134) };
@@ -879,7 +879,7 @@ class Launcher : Form
         bool custom = cbRes.SelectedIndex == ResNames.Length - 1;
         bool auto = cbRes.SelectedIndex == 0;
         nudW.Enabled = nudH.Enabled = custom;
-        tb.Enabled = auto;
+        tbPct.Enabled = auto;
         int rw = Aspects[cbAspect.SelectedIndex].W, sc = cbScale.SelectedIndex + 1;
         // Example: 16:9 (1280) at 2x gives 2560 x 1440, and 21:9 (1680) at 3x gives 5040 x 2160.
         lbInfo.Text = T("Renderização interna: ") + (rw * sc) + " x " + (720 * sc) + " px";
@@ -892,7 +892,7 @@ class Launcher : Form
         // marks that the current key defaults are in use.
         var lines = new List<string> {
             "app=" + lbApp.Text, "profile=" + CurProfile(), "showname=" + (ckShowName.Checked ? 1 : 0),
-            "scale=" + (cbScale.SelectedIndex + 1), "winpct=" + tb.Value,
+            "scale=" + (cbScale.SelectedIndex + 1), "winpct=" + tbPct.Value,
             "aspect=" + cbAspect.SelectedIndex, "winres=" + cbRes.SelectedIndex, "winw=" + (int)nudW.Value, "winh=" + (int)nudH.Value,
             "fullscreen=" + (ckFull.Checked ? 1 : 0), "vsync=" + (ckVsync.Checked ? 1 : 0),
             "filter=" + (cbFilter.SelectedIndex == 1 ? "nearest" : "linear"),
@@ -1105,7 +1105,7 @@ class Launcher : Form
         int wm = cbRes.SelectedIndex;       // resolução da janela: automática / valor fixo / personalizada
         // Automatic passes a percentage of the screen. A fixed entry passes its ResSizes row, e.g.
         // index 4 gives 1920 x 1080. Custom passes the two fields.
-        if (wm == 0) { ev["XW_WINPCT"] = ev["RR_WINPCT"] = tb.Value.ToString(); }
+        if (wm == 0) { ev["XW_WINPCT"] = ev["RR_WINPCT"] = tbPct.Value.ToString(); }
         else if (wm == ResNames.Length - 1) { ev["XW_WINW"] = ev["RR_WINW"] = ((int)nudW.Value).ToString(); ev["XW_WINH"] = ev["RR_WINH"] = ((int)nudH.Value).ToString(); }
         else { ev["XW_WINW"] = ev["RR_WINW"] = ResSizes[wm, 0].ToString(); ev["XW_WINH"] = ev["RR_WINH"] = ResSizes[wm, 1].ToString(); }
         if (!ckAudio.Checked) { ev["XW_NOAUDIO"] = ev["RR_NOAUDIO"] = "1"; }

@@ -68,10 +68,10 @@ public class SettingsTests
         Ui.Get<ComboBox>(f, "cbAspect").SelectedIndex = 3;
         Ui.Get<ComboBox>(f, "cbScale").SelectedIndex = 2;
         Assert.Equal("Internal rendering: 5040 x 2160 px", info.Text);
-        Assert.True(Ui.Get<TrackBar>(f, "tb").Enabled);
+        Assert.True(Ui.Get<TrackBar>(f, "tbPct").Enabled);
         Ui.Get<ComboBox>(f, "cbRes").SelectedIndex = 8;
         Assert.True(Ui.Get<NumericUpDown>(f, "nudW").Enabled);
-        Assert.False(Ui.Get<TrackBar>(f, "tb").Enabled);
+        Assert.False(Ui.Get<TrackBar>(f, "tbPct").Enabled);
     }
 
     [Fact]
