@@ -687,27 +687,27 @@ class Launcher : Form
     void BuildMods(TabPage t)
     {
         // ---- Menus e progresso: anúncios, esperas e dicas de tutorial ----
-        var gbNW = new GroupBox { Text = T("Menus e progresso"), Bounds = new Rectangle(8, 8, 396, 92) };
-        t.Controls.Add(gbNW);
+        var gbMenus = new GroupBox { Text = T("Menus e progresso"), Bounds = new Rectangle(8, 8, 396, 92) };
+        t.Controls.Add(gbMenus);
         ckNoAds = new CheckBox { Text = T("Remover anúncios, Facebook e pop-ups de venda"), Location = new Point(14, 20), AutoSize = true, Checked = Get("noads", "1") == "1" };
-        gbNW.Controls.Add(ckNoAds);
+        gbMenus.Controls.Add(ckNoAds);
         ckNoWait = new CheckBox { Text = T("Carros e melhorias chegam na hora"), Location = new Point(14, 43), AutoSize = true, Checked = Get("nowait", "1") == "1" };
-        gbNW.Controls.Add(ckNoWait);
+        gbMenus.Controls.Add(ckNoWait);
         ckNoHints = new CheckBox { Text = T("Sem dicas de tutorial nos menus"), Location = new Point(14, 66), AutoSize = true, Checked = Get("nohints", "1") == "1" };
-        gbNW.Controls.Add(ckNoHints);
+        gbMenus.Controls.Add(ckNoHints);
 
         // ---- Imagem: paleta de cores e intensidade do bloom ----
-        var gbUi = new GroupBox { Text = T("Imagem"), Bounds = new Rectangle(8, 480, 396, 52) };
-        t.Controls.Add(gbUi);
-        gbUi.Controls.Add(L(T("Cores:"), 12, 24));
+        var gbImage = new GroupBox { Text = T("Imagem"), Bounds = new Rectangle(8, 480, 396, 52) };
+        t.Controls.Add(gbImage);
+        gbImage.Controls.Add(L(T("Cores:"), 12, 24));
         cbColor = new ComboBox { Location = new Point(66, 20), Width = 126, DropDownStyle = ComboBoxStyle.DropDownList };
         cbColor.Items.AddRange(new object[] { T("Original"), T("Type 4 - dia") });
-        gbUi.Controls.Add(cbColor);
+        gbImage.Controls.Add(cbColor);
         cbColor.SelectedIndex = Math.Max(0, Math.Min(ColorId.Length - 1, GetInt("color", 0)));
-        gbUi.Controls.Add(L("Bloom:", 206, 24));
+        gbImage.Controls.Add(L("Bloom:", 206, 24));
         cbBloom = new ComboBox { Location = new Point(256, 20), Width = 126, DropDownStyle = ComboBoxStyle.DropDownList };
         cbBloom.Items.AddRange(new object[] { T("Original"), T("Leve"), T("Desligado") });
-        gbUi.Controls.Add(cbBloom);
+        gbImage.Controls.Add(cbBloom);
         cbBloom.SelectedIndex = Math.Max(0, Math.Min(BloomPct.Length - 1, GetInt("bloom", 0)));
 
         // ---- HUD da corrida: modelo interno + edição por elemento (posição exata) ----
