@@ -277,7 +277,7 @@ class Launcher : Form
             th.Start();
             f.ShowDialog(this);
         }
-        finally { if (f != null) f.Dispose(); }
+        finally { f.Dispose(); }
         // A cancelled build shows no error and returns false. Only a failure without cancel
         // reports err, and it falls back to a generic message when no exception text was kept.
         if (!ok && !cancel)
